@@ -87,6 +87,7 @@ public class Slots : MonoBehaviour
 
 		// Pay
 		money -= totalBet;
+		PlayerPrefs.SetInt("money", money);
 
 		RefreshUI();
 

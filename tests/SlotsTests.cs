@@ -57,4 +57,13 @@ public class SlotsTests
 		object win = typeof(Slots).GetMethod("Win", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(slots, null);
 		Assert.Equal(slots.bets[4] * slots.symbols[1].payouts[2], win);
 	}
+
+	[Fact]
+	public void LostSpinIsSaved()
+	{
+		Slots slots = Fresh();
+		slots.symbols = new[] { new Slots.Symbol { payouts = new int[5] } };
+		slots.Spin();
+		Assert.Equal((100000 - slots.bets[4] * slots.lines.Length).ToString("C0"), Program.Scene().moneyText.text);
+	}
 }
