@@ -77,7 +77,8 @@ public class Slots : MonoBehaviour
 
 	public void Spin()
 	{
-		StartCoroutine(SpinProcess());
+		if(money >= totalBet)
+			StartCoroutine(SpinProcess());
 	}
 
 	IEnumerator SpinProcess()

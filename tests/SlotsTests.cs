@@ -59,11 +59,13 @@ public class SlotsTests
 	}
 
 	[Fact]
-	public void LostSpinIsSaved()
+	public void LostSpinIsSavedAndShortMoneyCannotSpin()
 	{
-		Slots slots = Fresh();
+		File.WriteAllText("money.pref", "150");
+		Slots slots = Program.Scene();
 		slots.symbols = new[] { new Slots.Symbol { payouts = new int[5] } };
 		slots.Spin();
-		Assert.Equal((100000 - slots.bets[4] * slots.lines.Length).ToString("C0"), Program.Scene().moneyText.text);
+		slots.Spin();
+		Assert.Equal(50.ToString("C0"), Program.Scene().moneyText.text);
 	}
 }
