@@ -93,8 +93,8 @@ public class Slots : MonoBehaviour
 		RefreshUI();
 
 		// One button push at a time
-		foreach(Button btm in deInteractibles)
-			btm.interactable = false;
+		foreach(Button btn in deInteractibles)
+			btn.interactable = false;
 
 		// 15 redraws at 0.1s gives about 1.5 seconds of spinning. Only the last draw is scored.
 		for(int i = 0; i < 15; i++)
@@ -103,8 +103,8 @@ public class Slots : MonoBehaviour
 			yield return new WaitForSeconds(0.1f);
 		}
 
-		foreach(Button btm in deInteractibles)
-			btm.interactable = true;
+		foreach(Button btn in deInteractibles)
+			btn.interactable = true;
 
 		// Calc winnings
 		int win = Win();
